@@ -142,15 +142,15 @@ namespace LanroRen
                 return;
             }
 
-            CustomControls.hkSpinnerControl val = sender as CustomControls.hkSpinnerControl;
+            CustomControls.hkSpinnerControl spinnerControl = sender as CustomControls.hkSpinnerControl;
 
             hkAttribute attribute = GetAttribute();
             // Skips opening an undo group when the spinner's value already matches.
-            if (attribute.DefaultValue != (float)val.Value)
+            if (attribute.DefaultValue != (float)spinnerControl.Value)
             {
                 // Undo/Redo
                 hkUndoSystem.BeginGroup("Attribute Default Value Changed");
-                attribute.DefaultValue = (float)val.Value;
+                attribute.DefaultValue = (float)spinnerControl.Value;
                 hkUndoSystem.EndGroup("Attribute Default Value Changed");
             }
         }
